@@ -1,0 +1,38 @@
+using System;
+using UnityEngine;
+[System.Serializable]
+public class SquenceTexture : MonoBehaviour {
+public Texture2D[] frames;
+public int TextureIndex;
+public float framesPerSecond;
+public bool bOncePlay;
+public bool AniEnd;
+public float nTime;
+public SquenceTexture () {framesPerSecond = 10.0f;}
+	public virtual void  Start (){
+nTime = 0;
+}
+
+	public virtual void  Update (){
+bool flg = true;
+nTime += Time.deltaTime;
+TextureIndex = ((int)(nTime * framesPerSecond));
+TextureIndex = TextureIndex % ((Array)frames).Length;
+if (TextureIndex == ((Array)frames).Length - 1) {
+AniEnd = true;
+}
+
+if (TextureIndex >= ((Array)frames).Length) {
+nTime = 0;
+TextureIndex = 0;
+}
+
+renderer.material.mainTexture = (Texture)frames[TextureIndex];
+if (AniEnd == flg && bOncePlay == flg) {
+UnityEngine.Object.Destroy(gameObject);
+}
+
+}
+
+public virtual void Main(){}
+}

@@ -1,0 +1,7 @@
+using System;
+
+[System.Serializable]
+public enum ButtonStat{
+OnUp,
+OnDown,
+}

@@ -1,0 +1,8 @@
+using System;
+
+[System.Serializable]
+public enum id{
+bgm_,
+fx_,
+end_,
+}

@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class GameSetting : MonoBehaviour {
+    static public GameSetting instance;
+	public bool playBGM = true;
+	public bool playFX = true;
+
+    void Awake() {
+        instance = (GameSetting)FindObjectOfType(typeof(GameSetting));
+		int BGM = PlayerPrefs.GetInt("BGM");
+		if(BGM == 0) playBGM = false;
+		int FX = PlayerPrefs.GetInt("FX");
+		if(FX == 0) playFX = false;
+
+    }
+	public void BG_Snd_On () {
+		if(!audio.isPlaying){
+		}
+	}
+	public void BG_Snd_Off () {
+		audio.Stop();
+	}	
+}
