@@ -145,7 +145,7 @@ RandomItemChange(tmp);
 
 	public virtual void  RespawnEasyTileFood ( float playerPosX  ){
 Transform tmp = null;
-if (GameController.instance.newLevel == GLevel.winter) {
+if ((GLevel)GameController.instance.newLevel == GLevel.winter) {
 tmp = (Transform)(UnityEngine.Object.Instantiate(Easy_Tile_W, new Vector3(playerPosX + 282.4f, 0, 0), Quaternion.identity));
 }
  else {

@@ -1,8 +1,4 @@
 using UnityEngine;
-public enum ButtonStat {
-				OnUp,
-				OnDown
-			};
 public class buttonDown : MonoBehaviour {
 	
 	public ButtonStat ButtonDown = ButtonStat.OnUp;
