@@ -1,0 +1,37 @@
+// Drives the levels through the example's command runner; the engine's state is shared, so tests run one at a time.
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+static class Play
+{
+	// Loads a level afresh with sound on, nothing held and time running; returns what was printed.
+	public static string Start(string level, bool touch = false)
+	{
+		Input.held.Clear();
+		Input.touches.Clear();
+		Time.timeScale = 1;
+		PlayerPrefs.SetInt("BGM", 1);
+		PlayerPrefs.SetInt("FX", 1);
+		Levels.Register(touch);
+		return Capture(() => Engine.Load(level));
+	}
+
+	public static string Run(params string[] lines)
+	{
+		return Capture(() => { foreach (string line in lines) Commands.Run(line); });
+	}
+
+	static string Capture(Action action)
+	{
+		TextWriter old = Console.Out;
+		StringWriter printed = new StringWriter();
+		Console.SetOut(printed);
+		try { action(); }
+		finally { Console.SetOut(old); }
+		return printed.ToString();
+	}
+}
