@@ -1,6 +1,7 @@
 // Drives the levels through the example's command runner; the engine's state is shared, so tests run one at a time.
 using System;
 using System.IO;
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -8,14 +9,14 @@ using Xunit;
 
 static class Play
 {
-	// Loads a level afresh with sound on, nothing held and time running; returns what was printed.
-	public static string Start(string level, bool touch = false)
+	// Loads a level afresh with the prefs BGM and FX at sound, nothing held and time running; returns what was printed.
+	public static string Start(string level, bool touch = false, int sound = 1)
 	{
 		Input.held.Clear();
 		Input.touches.Clear();
 		Time.timeScale = 1;
-		PlayerPrefs.SetInt("BGM", 1);
-		PlayerPrefs.SetInt("FX", 1);
+		PlayerPrefs.SetInt("BGM", sound);
+		PlayerPrefs.SetInt("FX", sound);
 		Levels.Register(touch);
 		return Capture(() => Engine.Load(level));
 	}
@@ -24,6 +25,13 @@ static class Play
 	{
 		return Capture(() => { foreach (string line in lines) Commands.Run(line); });
 	}
+
+	public static GameObject Find(string name)
+	{
+		return Engine.objects.First(go => go.name == name);
+	}
+
+	public static float CameraX { get { return Camera.main.transform.position.x; } }
 
 	static string Capture(Action action)
 	{

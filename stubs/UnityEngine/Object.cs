@@ -157,13 +157,17 @@ namespace UnityEngine
 		public Vector3 position
 		{
 			get { return pos; }
-			set { Shift(value - pos); }
+			set
+			{
+				Vector3 d = value - pos;
+				pos = value;
+				foreach (Transform c in children) c.Shift(d);
+			}
 		}
 
 		void Shift(Vector3 d)
 		{
-			pos = pos + d;
-			foreach (Transform c in children) c.Shift(d);
+			position = pos + d;
 		}
 
 		public Transform parent
