@@ -59,7 +59,7 @@ public static class Commands
 		string s = "t=" + F(Time.time) + " level=" + Engine.level + " timeScale=" + F(Time.timeScale) + " camera=" + (Camera.main ? F(Camera.main.transform.position.x) : "-");
 		GameController g = GameController.instance;
 		if (g) s += " mode=" + g.nowGameMode + " player=" + g.nowPlayerMode + " score=" + HighScores.score + " lives=" + g.lives + " seeds=" + g.seeds
-			+ " stage=" + g.newLevel + " x=" + F(g.transform.position.x) + " speed=" + F(MovePlayer.instance.mySpeed);
+			+ " stage=" + g.newLevel + " x=" + F(g.transform.position.x) + " speed=" + F(g.GetComponent<MovePlayer>().mySpeed);
 		foreach (string key in new[] { "HighScore", "NewScore", "BGM", "FX" }) s += " " + key + "=" + PlayerPrefs.GetInt(key);
 		return s;
 	}

@@ -31,6 +31,27 @@ static class Play
 		return Engine.objects.First(go => go.name == name);
 	}
 
+	// Starts a round on the game level and runs it until play.
+	public static GameController Round(bool touch = false, int sound = 1)
+	{
+		Start("game", touch, sound);
+		Run("wait 1.4");
+		Assert.Equal(Gmode.play, GameController.instance.nowGameMode);
+		return GameController.instance;
+	}
+
+	// Puts the runner at x (CheckGamePos reads the GameController's x); returns what the next frames printed.
+	public static string RunFrom(float x, string wait)
+	{
+		GameController.instance.transform.position = new Vector3(x, 0, 0);
+		return Run("wait " + wait);
+	}
+
+	public static bool Live(string name)
+	{
+		return Engine.objects.Any(go => go.name == name && Engine.Live(go));
+	}
+
 	public static float CameraX { get { return Camera.main.transform.position.x; } }
 
 	static string Capture(Action action)

@@ -11,7 +11,7 @@ namespace UnityEngine
 		public string name;
 		internal bool destroyed;
 
-		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
+		public static implicit operator bool(Object o) { return o is Component c ? c.gameObject : o != null && !o.destroyed; }
 
 		// Copies the object with its children and components, places it, names it NAME(Clone) and wakes it at once.
 		public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
