@@ -280,9 +280,7 @@ public static class Levels
 		bearMgr.BearGoarJS = goar.AddComponent<BearGoaring>();
 		bearMgr.BearGoar = goar.transform;
 		GameObject sign = Engine.Prefab(Shown(Obj("gameOverSign"), true));
-		goUp up = sign.AddComponent<goUp>();
-		up.speed = 2;
-		up.stayTime = 0.2f;
+		sign.AddComponent<goUp>().speed = 1;
 		GameObject caught = Engine.Prefab(Shown(Obj("BearCatch"), true));
 		caught.AddComponent<BearCatch>().gameOver_Obj = sign.transform;
 		bearMgr.BearGoarJS.BearCatchAni = caught.transform;

@@ -40,7 +40,7 @@ public class GameTests
 		Assert.Equal(59, MovePlayer.instance.mySpeed);
 		Assert.Equal(new[] { false, false, true, false, false, false }, Enumerable.Range(0, 6).Select(i => Play.Find("deep" + i).active));
 		Assert.True(Play.Live("cloudBig2(Clone)"));
-		Assert.True(Play.Live("dropFX2(Clone)"));
+		Assert.NotEqual(50, Play.Find("dropFX2(Clone)").transform.position.x);
 		Assert.Equal(20.88f + (g.transform.position.x - mapStart) / 204.8f, Play.Find("PlayerIcon").transform.position.x, 2);
 		Assert.True(Play.Find("mid0").renderer.enabled);
 		Play.RunFrom(mapStart + 5 * stageSize - 1, "0.1");

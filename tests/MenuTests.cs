@@ -80,12 +80,15 @@ public class MenuTests
 	{
 		Play.Start("loading");
 		Renderer[] seeds = Enumerable.Range(0, 12).Select(i => Play.Find("seed" + i).renderer).ToArray();
+		HashSet<string> dropFrames = new HashSet<string>();
 		for (int shown = 1; shown < 12; shown++)
 		{
 			Play.Run("wait 0.12");
 			Assert.Equal(Enumerable.Range(0, 12).Select(i => i < shown), seeds.Select(r => r.enabled));
+			dropFrames.Add(Play.Find("DropSeed").renderer.material.mainTexture.name);
 		}
 		Assert.Contains("level game", Play.Run("wait 0.12"));
+		Assert.True(dropFrames.Count > 4);
 	}
 
 	[Fact]

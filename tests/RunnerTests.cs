@@ -125,9 +125,11 @@ public class RunnerTests
 		Play.Run("press Slide");
 		Play.RunFrom(470, "1");
 		Assert.Equal(pmode.slide, g.nowPlayerMode);
+		Assert.True(Play.Live("slideFX"));
 		Assert.Contains("sound sndDieFall", Play.RunFrom(1300, "0.5"));
 		Assert.Equal(pmode.dieFall, g.nowPlayerMode);
 		Assert.Equal(2, g.lives);
+		Assert.False(Play.Live("slideFX"));
 	}
 
 	[Fact]
@@ -158,7 +160,7 @@ public class RunnerTests
 		for (int frame = 0; frame < 250 && !printed.Contains("sound sndBearCatchPlayer"); frame++) printed = Play.Run("wait 0.02");
 		Assert.True(g.gameIsOver);
 		printed = Play.Run("wait 4.1");
-		Assert.True(Play.Live("gameOverSign(Clone)"));
+		Assert.True(Play.Find("gameOverSign(Clone)").transform.position.y > 0);
 		Assert.DoesNotContain("level", printed);
 		Assert.Contains("level gameOver", Play.Run("wait 0.2"));
 		Assert.Equal(300, PlayerPrefs.GetInt("NewScore"));

@@ -15,6 +15,8 @@ public class GameSetting : MonoBehaviour {
     }
 	public void BG_Snd_On () {
 		if(!audio.isPlaying){
+			audio.loop = true;
+			audio.Play();
 		}
 	}
 	public void BG_Snd_Off () {
