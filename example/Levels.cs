@@ -140,20 +140,10 @@ public static class Levels
 		Button("butt_prev_1", 312.88f, -15);
 		Button("butt_next_2", 332.88f, -15);
 		Button("butt_prev_2", 427.92f, -15);
-		if (touch)
-		{
-			InputMainMenu m = menu.AddComponent<InputMainMenu>();
-			m.creditAniJS = creditJS;
-			m.titleAniJS = titleJS;
-			m.mute = mute.transform;
-		}
-		else
-		{
-			InputMainMenu_keyboard m = menu.AddComponent<InputMainMenu_keyboard>();
-			m.creditAniJS = creditJS;
-			m.titleAniJS = titleJS;
-			m.mute = mute.transform;
-		}
+		dynamic input = touch ? menu.AddComponent<InputMainMenu>() : menu.AddComponent<InputMainMenu_keyboard>();
+		input.creditAniJS = creditJS;
+		input.titleAniJS = titleJS;
+		input.mute = mute.transform;
 		flagAni flag = Obj("flag", -30, 5).AddComponent<flagAni>();
 		flag.myTime = 3;
 		flag.obj_1 = Shown(Obj("flag_1", -30, 5), true).transform;
@@ -192,8 +182,8 @@ public static class Levels
 			text.AddComponent<TextMesh>();
 			text.AddComponent<GUIScore_gameOver>().id = id;
 		}
-		if (touch) screen.AddComponent<InputGameOver>().mute = mute.transform;
-		else screen.AddComponent<InputGameOver_keyboard>().mute = mute.transform;
+		dynamic input = touch ? screen.AddComponent<InputGameOver>() : screen.AddComponent<InputGameOver_keyboard>();
+		input.mute = mute.transform;
 	}
 
 	static void Game(bool touch)
@@ -321,24 +311,13 @@ public static class Levels
 		Shown(Obj("bgmOffIcon", 38, 18, menu), false).AddComponent<bgm_fx_icon>().Id = id.bgm_;
 		Shown(Obj("fxOffIcon", 58, 18, menu), false).AddComponent<bgm_fx_icon>().Id = id.fx_;
 		Inactive(menu);
-		if (touch)
-		{
-			buttClick_touch input = Obj("Input").AddComponent<buttClick_touch>();
-			input.jumpPad = jumpPad;
-			input.slidePad = slidePad;
-			input.tryAgainPad = tryAgainPad;
-			input.goMenuPad = goMenuPad;
-			input.pauseScr = pauseJS;
-		}
-		else
-		{
-			buttClick_keyboard input = Obj("Input").AddComponent<buttClick_keyboard>();
-			input.jumpPad = jumpPad;
-			input.slidePad = slidePad;
-			input.tryAgainPad = tryAgainPad;
-			input.goMenuPad = goMenuPad;
-			input.pauseScr = pauseJS;
-		}
+		GameObject pads = Obj("Input");
+		dynamic input = touch ? pads.AddComponent<buttClick_touch>() : pads.AddComponent<buttClick_keyboard>();
+		input.jumpPad = jumpPad;
+		input.slidePad = slidePad;
+		input.tryAgainPad = tryAgainPad;
+		input.goMenuPad = goMenuPad;
+		input.pauseScr = pauseJS;
 
 		// The score, the backgrounds and the meter.
 		GameObject score = Obj("Score", 80, 45);
