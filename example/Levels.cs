@@ -35,11 +35,9 @@ public static class Levels
 		return go;
 	}
 
-	static Animation Clip(GameObject go, string name, float length)
+	static void Clip(GameObject go, string name, float length)
 	{
-		Animation a = go.AddComponent<Animation>();
-		a.AddClip(name, length);
-		return a;
+		go.AddComponent<Animation>().AddClip(name, length);
 	}
 
 	// A pad that shows while pressed.
@@ -50,7 +48,7 @@ public static class Levels
 
 	static GameObject Camera(float x)
 	{
-		GameObject go = Obj("Main Camera", x);
+		GameObject go = Obj("Main Camera");
 		go.transform.position = new Vector3(x, 0, -50);
 		go.AddComponent<Camera>();
 		return go;
