@@ -69,9 +69,10 @@ public static class Commands
 		GameObject go = Engine.objects.FirstOrDefault(o => o.name == name && Engine.Live(o)) ?? Engine.objects.FirstOrDefault(o => o.name == name);
 		if (go == null) return "no object named " + name;
 		string s = name + " x=" + F(go.transform.position.x) + " y=" + F(go.transform.position.y) + " active=" + go.active;
-		if (go.renderer) s += " visible=" + go.renderer.enabled;
-		if (go.renderer && go.renderer.material.mainTexture) s += " frame=" + go.renderer.material.mainTexture.name;
-		if (go.renderer && go.renderer.material.textureOffset.x != 0) s += " offset=" + F(go.renderer.material.textureOffset.x);
+		Renderer r = go.renderer;
+		if (r) s += " visible=" + r.enabled;
+		if (r && r.material.mainTexture) s += " frame=" + r.material.mainTexture.name;
+		if (r && r.material.textureOffset.x != 0) s += " offset=" + F(r.material.textureOffset.x);
 		if (go.GetComponent(typeof(buttonDown)) is buttonDown b) s += " button=" + b.ButtonDown;
 		if (go.GetComponent(typeof(TextMesh)) is TextMesh t) s += " text=" + t.text;
 		return s;
