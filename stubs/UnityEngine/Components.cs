@@ -133,8 +133,7 @@ namespace UnityEngine
 		{
 			hitInfo = new RaycastHit
 			{
-				collider = Engine.objects.Where(Engine.Live).Select(go => (Collider)go.GetComponent(typeof(Collider)))
-					.Where(c => c != null && c.Contains(ray.origin.x, ray.origin.y))
+				collider = Engine.Colliders(Engine.objects).Where(c => c.Contains(ray.origin.x, ray.origin.y))
 					.Select(c => new { c, d = c.transform.position.z - ray.origin.z })
 					.Where(h => h.d >= 0 && h.d <= distance).OrderBy(h => h.d).Select(h => h.c).FirstOrDefault()
 			};
