@@ -82,11 +82,15 @@ public static class Levels
 	}
 
 	// A runner prefab: frames, the jump and swing clips, and a box of the given height.
+	// "jump_up" lifts it clear of a hole and up to the sky food; "jump_down" and "swing_down" bring it back.
 	static GameObject Runner(string name, float height, Transform superFood)
 	{
 		GameObject go = Box(Shown(Obj(name, 0, -8), true), 4, height);
 		Animation clips = go.AddComponent<Animation>();
-		foreach (string clip in new[] { "jump_up", "jump_down", "swing", "swing_down" }) clips.AddClip(clip, 0.6f);
+		clips.AddClip("jump_up", 0.6f, 16);
+		clips.AddClip("jump_down", 0.6f, -16);
+		clips.AddClip("swing", 0.6f);
+		clips.AddClip("swing_down", 0.6f, -16);
 		Assets(go.AddComponent<Player>()).SuperFoodFX = superFood;
 		return go;
 	}

@@ -38,6 +38,20 @@ public class RunnerTests
 		Assert.Equal(pmode.run, g.nowPlayerMode);
 	}
 
+	// "jump_up" lifts the runner: over the hole at 1322.1, and up to the sky food at 337.7 (y 10).
+	[Fact]
+	public void JumpClearsTheHoleAndEatsTheSkyFood()
+	{
+		GameController g = Play.Round();
+		Play.RunFrom(315, "0.02");
+		Assert.Contains("sound sndSmallFood", Play.Run("press Jump", "release Jump", "wait 0.5"));
+		Assert.Equal(50, HighScores.score);
+		Play.RunFrom(1305, "0.02");
+		Assert.DoesNotContain("sndDieFall", Play.Run("press Jump", "release Jump", "wait 0.8"));
+		Assert.Equal(3, g.lives);
+		Assert.Equal(pmode.run, g.nowPlayerMode);
+	}
+
 	[Fact]
 	public void TouchJumpAndHeldSlide()
 	{

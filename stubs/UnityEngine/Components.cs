@@ -44,26 +44,33 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public float speed = 1, length, time;
+		public float speed = 1, length, time, rise;
 		public bool playing;
 	}
 
-	// A clock per clip: it moves nothing, it only tells whether the clip still plays.
+	// A clock per clip: it tells whether the clip still plays, and a clip with a rise moves its object up by it over its length.
 	public class Animation : Behaviour
 	{
 		Dictionary<string, AnimationState> clips = new Dictionary<string, AnimationState>();
 
-		public void AddClip(string name, float length) { clips[name] = new AnimationState { length = length }; }
+		public void AddClip(string name, float length, float rise = 0) { clips[name] = new AnimationState { length = length, rise = rise }; }
 		public AnimationState this[string name] { get { return clips[name]; } }
 		public bool IsPlaying(string name) { return clips[name].playing; }
-		public void Play(string name) { clips[name].time = 0; clips[name].playing = true; }
+		public void Play(string name)
+		{
+			foreach (AnimationState s in clips.Values) s.playing = false;
+			clips[name].time = 0;
+			clips[name].playing = true;
+		}
 		public void Rewind(string name) { clips[name].time = 0; }
 
 		internal void Tick()
 		{
 			foreach (AnimationState s in clips.Values.Where(s => s.playing))
 			{
-				s.time += Time.deltaTime * s.speed;
+				float step = System.Math.Min(Time.deltaTime * s.speed, s.length - s.time);
+				s.time += step;
+				transform.position = transform.position + new Vector3(0, s.rise * step / s.length, 0);
 				if (s.time >= s.length) s.playing = false;
 			}
 		}
@@ -71,7 +78,7 @@ namespace UnityEngine
 		internal override Component Copy()
 		{
 			Animation a = (Animation)base.Copy();
-			a.clips = clips.ToDictionary(c => c.Key, c => new AnimationState { speed = c.Value.speed, length = c.Value.length });
+			a.clips = clips.ToDictionary(c => c.Key, c => new AnimationState { speed = c.Value.speed, length = c.Value.length, rise = c.Value.rise });
 			return a;
 		}
 	}
