@@ -17,9 +17,10 @@ public class MenuTests
 		Play.Run("click butt_credit", "wait 1");
 		Assert.Equal(108.65f, Play.CameraX);
 		Assert.True(Playing("credit"));
-		Play.Run("wait 0.5", "click butt_close");
-		Assert.Equal(0, Play.CameraX);
+		Play.Run("click butt_close");
 		Assert.True(Playing("title"));
+		Play.Run("wait 1");
+		Assert.Equal(0, Play.CameraX);
 		List<float> pages = new List<float>();
 		Play.Run("click butt_howto", "wait 1.5");
 		pages.Add(Play.CameraX);
@@ -65,9 +66,9 @@ public class MenuTests
 	public void TouchMenuClosesCreditsAndShowsMuteIcon()
 	{
 		Play.Start("mainMenu", touch: true);
-		Assert.Contains("sound buttonClick", Play.Run("touch butt_credit", "untouch", "wait 1.5"));
+		Assert.Contains("sound buttonClick", Play.Run("touch butt_credit", "untouch", "wait 0.6"));
 		Assert.Equal(108.65f, Play.CameraX);
-		Play.Run("touch butt_close", "untouch");
+		Play.Run("touch butt_close", "untouch", "wait 0.5");
 		Assert.Equal(0.1f, Play.CameraX);
 		Assert.False(Play.Find("mute").renderer.enabled);
 		Assert.Contains("stop MainMenu", Play.Run("touch mute", "untouch", "wait 0.1"));

@@ -127,9 +127,9 @@ public class InputMainMenu : MonoBehaviour
 				}
 			}			
 		}
-		if (creditOn == true) StartCoroutine(CreditOn());
-		if (howtoOn == true) StartCoroutine(HowtoOn());
-		if (startOn == true) StartCoroutine(StartOn());
+		if (creditOn == true) { creditOn = false; StartCoroutine(CreditOn()); }
+		if (howtoOn == true) { howtoOn = false; StartCoroutine(HowtoOn()); }
+		if (startOn == true) { startOn = false; StartCoroutine(StartOn()); }
 	}
 	
 	IEnumerator CreditOn()

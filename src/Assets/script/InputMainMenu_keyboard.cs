@@ -126,9 +126,9 @@ public class InputMainMenu_keyboard : MonoBehaviour
 				if (endSound == true && (playSndFX == 1)) muteJS.PlayClickSnd();
 			}
 		}
-		if (creditOn == true) StartCoroutine(CreditOn());
-		if (howtoOn == true) StartCoroutine(HowtoOn());
-		if (startOn == true) StartCoroutine(StartOn());
+		if (creditOn == true) { creditOn = false; StartCoroutine(CreditOn()); }
+		if (howtoOn == true) { howtoOn = false; StartCoroutine(HowtoOn()); }
+		if (startOn == true) { startOn = false; StartCoroutine(StartOn()); }
 	}
 	
 	IEnumerator CreditOn()

@@ -56,8 +56,8 @@ public class InputGameOver : MonoBehaviour {
 			}
 		}
 		
-		if(goMenuOn == AA)		StartCoroutine(GoMenu());
-		if(playAgainOn == AA)	StartCoroutine(PlayAgain());
+		if(goMenuOn == AA)		{ goMenuOn = false; StartCoroutine(GoMenu()); }
+		if(playAgainOn == AA)	{ playAgainOn = false; StartCoroutine(PlayAgain()); }
 	}
 	
 	IEnumerator GoMenu(){
