@@ -32,10 +32,17 @@ public class RunnerTests
 		Assert.Equal(0.5f, Piece("spider(Clone)", 607.7f).renderer.material.textureOffset.x);
 		Assert.Contains("sound sndSwing", Play.Run("press Jump", "release Jump", "press Jump", "release Jump", "wait 0.4"));
 		Assert.Equal(pmode.swing, g.nowPlayerMode);
-		Play.Run("wait 0.5");
+		Play.Run("press Jump", "release Jump", "press Jump");
+		Assert.True(PlayerMgr.instance.SwingButtonOn);
+		Play.Run("release Jump", "wait 0.5");
 		Assert.Equal(pmode.swingDown, g.nowPlayerMode);
 		Play.Run("wait 0.3");
 		Assert.Equal(pmode.run, g.nowPlayerMode);
+		// The next swing, at the web of 1222.1, again needs two presses.
+		Play.RunFrom(1215, "0.2");
+		Play.Run("press Jump", "release Jump", "press Jump", "release Jump", "wait 0.4", "press Jump");
+		Assert.Equal(pmode.swing, g.nowPlayerMode);
+		Assert.False(PlayerMgr.instance.SwingButtonOn);
 	}
 
 	// "jump_up" lifts the runner: over the hole at 1322.1, and up to the sky food at 337.7 (y 10).
@@ -63,6 +70,15 @@ public class RunnerTests
 		Assert.True(Play.Find("BT_slide").renderer.enabled);
 		Play.Run("untouch", "wait 0.02");
 		Assert.Equal(pmode.run, g.nowPlayerMode);
+		// Two taps in a swing ready the next; in the next swing one tap alone does not.
+		Play.RunFrom(600, "0.2");
+		Play.Run("touch BT_jump", "untouch", "touch BT_jump", "untouch", "wait 0.4", "touch BT_jump", "untouch", "touch BT_jump");
+		Assert.True(PlayerMgr.instance.SwingButtonOn);
+		Play.Run("untouch", "wait 1");
+		Play.RunFrom(1215, "0.2");
+		Play.Run("touch BT_jump", "untouch", "touch BT_jump", "untouch", "wait 0.4", "touch BT_jump");
+		Assert.Equal(pmode.swing, g.nowPlayerMode);
+		Assert.False(PlayerMgr.instance.SwingButtonOn);
 	}
 
 	[Fact]

@@ -125,7 +125,7 @@ public class buttClick_touch : MonoBehaviour {
 		else if(GameController.instance.nowPlayerMode == pmode.swing){
 				tapCount++;
 
-				if(tapCount >= 2){ PlayerMgr.instance.SwingButtonOn = true; }
+				if(tapCount >= 2){ PlayerMgr.instance.SwingButtonOn = true; tapCount = 0; }
 		}
 				
 	}
