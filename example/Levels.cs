@@ -335,6 +335,7 @@ public static class Levels
 		cloud.moveSpeed = 3;
 		cloud.cloud1 = Prefabs("cloudBig");
 		cloud.cloud2 = Prefabs("cloudSmall");
+		cloud.cloud3 = Prefabs("cloudHigh");
 		BG_dropItem drop = Obj("BG_FX").AddComponent<BG_dropItem>();
 		drop.FXs = Prefabs("dropFX");
 		drop.FXs[(int)GLevel.night].gameObject.AddComponent<BG_dropStar>();

@@ -53,7 +53,7 @@ public class BG_cloud : MonoBehaviour {
 						_clone.transform.position = new Vector3(_clone.transform.position.x, 14, _clone.transform.position.z);
 						_clone.transform.parent = transform;
 					
-						_clone = Instantiate(cloud2[(int)nowLevel], transform.position, Quaternion.identity) as Transform;
+						_clone = Instantiate(cloud3[(int)nowLevel], transform.position, Quaternion.identity) as Transform;
 						_clone.transform.position = new Vector3(23, _clone.transform.position.y, _clone.transform.position.z);
 						_clone.transform.position = new Vector3(_clone.transform.position.x, 24, _clone.transform.position.z);
 						_clone.transform.parent = transform;
