@@ -384,7 +384,8 @@
 	 				dancePos.y = -6;
 	 				transform.position = dancePos;
 	 				GameController.instance.nowPlayerMode = pmode.goalin_laugh;
-	 				FXSndMgr2.instance.PlayEndingYaho();
+	 				if(GameSetting.instance.playFX == true)
+	 					FXSndMgr2.instance.PlayEndingYaho();
 	 			}
 	 		}
 	 	}
