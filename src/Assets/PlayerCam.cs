@@ -10,14 +10,13 @@
 
 
  	public void FixedUpdate() {
- 		bool movingCamera = true;
     	
     	if(GameController.instance.nowGameMode == Gmode.go 
     			&& cameraReset == false){
 		    FindCameraParent();
     	}
     	if(GameController.instance.nowPlayerMode == pmode.ending_slow
-    				&& cameraReset == movingCamera){
+    				&& cameraReset == true){
     		NullCameraParent();
 	    }
  	}

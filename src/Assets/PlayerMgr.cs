@@ -27,10 +27,9 @@ using UnityEngine;
  	}
  	
  	public void InputCheck(){
- 		bool canActing = true;
  		Player P;
  		
- 		if(JumpButtonOn == canActing)
+ 		if(JumpButtonOn == true)
  		{
  			if(GameController.instance.nowPlayerMode == pmode.run 
  				|| GameController.instance.nowPlayerMode == pmode.jumpDown){
@@ -49,7 +48,7 @@ using UnityEngine;
 	 	}
  		
  		
- 		if(SlideButtonOn == canActing && nowActing == false && GameController.instance.nowPlayerMode == pmode.run)
+ 		if(SlideButtonOn == true && nowActing == false && GameController.instance.nowPlayerMode == pmode.run)
  		{
  			P = ((this.gameObject.GetComponentInChildren(typeof(Player))) as Player);
  			P.DestroyMe();
@@ -75,7 +74,7 @@ using UnityEngine;
  			GameController.instance.nowPlayerMode = pmode.run;
  		}
  		
- 		if(SwingButtonOn == canActing)
+ 		if(SwingButtonOn == true)
  		{
  			P = ((this.gameObject.GetComponentInChildren(typeof(Player))) as Player);
  			P.ReadySwing();
@@ -83,7 +82,7 @@ using UnityEngine;
 	 		SwingButtonOn = false;
  		}
  		
- 		if(GameController.instance.playerRespawnTime == canActing){
+ 		if(GameController.instance.playerRespawnTime == true){
  			P = ((this.gameObject.GetComponentInChildren(typeof(Player))) as Player);
  			P.DestroyMe();
  			Transform pl;

@@ -14,7 +14,6 @@ nTime = 0;
 }
 
 	public virtual void  Update (){
-bool flg = true;
 nTime += Time.deltaTime;
 TextureIndex = ((int)(nTime * framesPerSecond));
 TextureIndex = TextureIndex % ((Array)frames).Length;
@@ -28,7 +27,7 @@ TextureIndex = 0;
 }
 
 renderer.material.mainTexture = (Texture)frames[TextureIndex];
-if (AniEnd == flg && bOncePlay == flg) {
+if (AniEnd == true && bOncePlay == true) {
 UnityEngine.Object.Destroy(gameObject);
 }
 

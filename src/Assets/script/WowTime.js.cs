@@ -23,7 +23,6 @@ instance = ((WowTime)(UnityEngine.Object.FindObjectOfType(typeof(WowTime))));
 }
 
 	public virtual void  FixedUpdate (){
-bool flg = true;
 if (spawnTimer <= 0 || GameController.instance.nowGameMode != Gmode.play) {
 spawnTimer = basicTimer;
 }
@@ -36,13 +35,13 @@ selectNo = UnityEngine.Random.Range(0, ((Array)msg).Length);
 showTime = 0.5f;
 MessageTime = true;
 ((Transform)msg[selectNo]).renderer.enabled = true;
-if (GameSetting.instance.playFX == flg) {
+if (GameSetting.instance.playFX == true) {
 FXSndMgr2.instance.PlayWow();
 }
 
 }
 
-if (MessageTime == flg) {
+if (MessageTime == true) {
 if (showTime > 0) {
 showTime -= 2 * Time.deltaTime;
 }

@@ -26,7 +26,6 @@ public class InputGameOver : MonoBehaviour {
 	}
 	
 	void  Update () {
-		bool AA = true;
 		int touchCount = Input.touchCount;
 		if(touchCount > 0) {
 			for	(int J=0; J<touchCount; J++){
@@ -56,8 +55,8 @@ public class InputGameOver : MonoBehaviour {
 			}
 		}
 		
-		if(goMenuOn == AA)		{ goMenuOn = false; StartCoroutine(GoMenu()); }
-		if(playAgainOn == AA)	{ playAgainOn = false; StartCoroutine(PlayAgain()); }
+		if(goMenuOn == true)		{ goMenuOn = false; StartCoroutine(GoMenu()); }
+		if(playAgainOn == true)	{ playAgainOn = false; StartCoroutine(PlayAgain()); }
 	}
 	
 	IEnumerator GoMenu(){

@@ -28,7 +28,6 @@ public class InputGameOver_keyboard : MonoBehaviour {
 	}
 	
 	void  Update () {
-		bool AA = true;
 		if(Input.GetMouseButtonDown(0)) 
 		{
 			// On Click
@@ -56,8 +55,8 @@ public class InputGameOver_keyboard : MonoBehaviour {
 			}
 		}
 		
-		if(goMenuOn == AA)		{ goMenuOn = false; StartCoroutine(GoMenu()); }
-		if(playAgainOn == AA)	{ playAgainOn = false; StartCoroutine(PlayAgain()); }
+		if(goMenuOn == true)		{ goMenuOn = false; StartCoroutine(GoMenu()); }
+		if(playAgainOn == true)	{ playAgainOn = false; StartCoroutine(PlayAgain()); }
 	}
 	
 	IEnumerator GoMenu(){

@@ -23,7 +23,6 @@ public class buttClick_keyboard : MonoBehaviour {
 	
 	// Update is called once per frame
 	void Update () {
-		bool AA = true;
 		if(GameController.instance.nowGameMode == Gmode.play || (GameController.instance.lives > 0 && GameController.instance.nowGameMode == Gmode.blockHit)){
 			if(Time.timeScale == 1){
 				if(Input.GetButton("Jump") && !myButtonDown){
@@ -58,13 +57,13 @@ public class buttClick_keyboard : MonoBehaviour {
 					
 					if(Time.timeScale == 1){
 						if(hit.collider.gameObject.name == "pause"){
-							if(GameSetting.instance.playFX == AA)	FXSndMgr.instance.PlayClick();
+							if(GameSetting.instance.playFX == true)	FXSndMgr.instance.PlayClick();
 							tryAgainPad.renderer.enabled = false;
 							pauseScr.Pause();
 						}
 					}
 					else{
-						if(GameSetting.instance.playFX == AA)	FXSndMgr.instance.PlayClick();
+						if(GameSetting.instance.playFX == true)	FXSndMgr.instance.PlayClick();
 						if(hit.collider.gameObject.name == "Resume") 		pauseScr.Resume();
 						else if(hit.collider.gameObject.name == "TryAgain"){
 							tryAgainPad.renderer.enabled = true;

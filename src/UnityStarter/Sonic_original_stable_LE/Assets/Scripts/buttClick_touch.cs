@@ -30,7 +30,6 @@ public class buttClick_touch : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		
-		bool AA = true;
 		if(GameController.instance.nowGameMode == Gmode.play || ((GameController.instance.lives > 0) && GameController.instance.nowGameMode == Gmode.blockHit)){
 		
 			int touchCount = Input.touchCount;
@@ -51,7 +50,7 @@ public class buttClick_touch : MonoBehaviour {
 						if(GameController.instance.nowGameMode == Gmode.play){
 							if(hit.collider.gameObject.name == "BT_jump")		JumpHit();
 							else if(hit.collider.gameObject.name == "BT_slide"){
-								if(GameSetting.instance.playFX == AA)	FXSndMgr.instance.PlaySlide();
+								if(GameSetting.instance.playFX == true)	FXSndMgr.instance.PlaySlide();
 								SlideHit();
 							}
 						}
@@ -83,7 +82,7 @@ public class buttClick_touch : MonoBehaviour {
 							goMenuPad.renderer.enabled = true;						
 							pauseScr.StartCoroutine(pauseScr.goMenu());
 						}
-						if(clicked == AA && GameSetting.instance.playFX == AA){
+						if(clicked == true && GameSetting.instance.playFX == true){
 							FXSndMgr.instance.PlayClick();
 							clicked = false;
 						}
