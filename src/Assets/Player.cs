@@ -349,8 +349,7 @@
 				 	
 	 			}else if(P.tag == "Spider"){
 	 			
-	 				Spider logWeb = null;
-	 				logWeb = (Spider)P.collider.gameObject.GetComponent(typeof(Spider));
+	 				Spider logWeb = (Spider)P.collider.gameObject.GetComponent(typeof(Spider));
 	 				
 	 				if(logWeb.HitEnable == true){
 	 					spiderActived = true;

@@ -34,8 +34,7 @@ using UnityEngine;
  			if(GameController.instance.nowPlayerMode == pmode.run 
  				|| GameController.instance.nowPlayerMode == pmode.jumpDown){
  				
- 				Player P1 = null;
-		 		P1 = ((this.gameObject.GetComponentInChildren(typeof(Player))) as Player);
+ 				Player P1 = ((this.gameObject.GetComponentInChildren(typeof(Player))) as Player);
 		 		P1.IsGround();
 		 		if(P1.IsGrounding == true){
 					P1.GoJumpUp();

@@ -13,7 +13,7 @@ public class BG_dropStar : MonoBehaviour {
 	
 	public virtual void FixedUpdate ()
 	{
-		_Yspeed = _Xspeed*(float)0.4;
+		_Yspeed = _Xspeed*0.4f;
 		transform.position = new Vector3(transform.position.x - _Xspeed*Time.deltaTime*2, transform.position.y, transform.position.z);
 		transform.position = new Vector3(transform.position.x, transform.position.y - _Yspeed*Time.deltaTime*2, transform.position.z);
 		if (transform.position.y < -20)

@@ -20,7 +20,7 @@ public class SeedMgr : MonoBehaviour {
 	{
 		seedOn[no].gameObject.active = true;		
 		// glow light-sprites
-		seedOn[seedGlow].transform.position = new Vector3((float) no*4 + 68.6f, seedOn[seedGlow].transform.position.y, seedOn[seedGlow].transform.position.z);
+		seedOn[seedGlow].transform.position = new Vector3(no*4 + 68.6f, seedOn[seedGlow].transform.position.y, seedOn[seedGlow].transform.position.z);
 		seedOn[seedGlow].gameObject.active = true;
 		js.StartShow();
 		

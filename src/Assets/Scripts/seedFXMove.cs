@@ -8,7 +8,7 @@ public class seedFXMove : MonoBehaviour {
 	// move setting
 	// position setting
 	private float posX;
-	private float posY = (float)-27.5f;
+	private float posY = -27.5f;
 	// time setting
 	private float startTime;
 	private bool arrived;
@@ -29,7 +29,7 @@ public class seedFXMove : MonoBehaviour {
 			posX = BearMgr.instance.bearPosX;
 		}
 		// move speed
-		speedX = ((float)84-posX)/25;
+		speedX = (84-posX)/25;
 		speedY = (28-posY)/25;
 		particleEmitter.emit = true;
 		arrived = false;
@@ -50,7 +50,7 @@ public class seedFXMove : MonoBehaviour {
 				}
 				else
 				{
-					if (Time.time - startTime >= (float)0.1)
+					if (Time.time - startTime >= 0.1f)
 					{
 						particleEmitter.emit = false;
 					}

@@ -32,7 +32,6 @@ public Transform[] gndBig;
 public Transform spider;
 private Vector3 pos;
 private int posNo;
-public SpawnItemFood () {}
 	public virtual void  Awake (){
 instance = ((SpawnItemFood)(UnityEngine.Object.FindObjectOfType(typeof(SpawnItemFood))));
 spawnDo(0, true);
@@ -49,16 +48,13 @@ spawnDo(0, true);
 	public virtual void  DelAllItems ( int shotNo  ){
 Component[] comp = gameObject.GetComponentsInChildren(typeof( Transform));
 ItemPosInfo q;
-int i = 0;
-Component[] t7 = comp;
-for (int t8 = ((Array)t7).Length; i < t8; i++) {
-if (((Transform)t7[i]).gameObject.name != "FoodController") {
+for (int i = 0; i < comp.Length; i++) {
+if (comp[i].gameObject.name != "FoodController") {
 if (Time.timeScale == 0) {
-UnityEngine.Object.Destroy(((Transform)t7[i]).gameObject);
+UnityEngine.Object.Destroy(comp[i].gameObject);
 }
  else {
-q = null;
-q = ((ItemPosInfo)(((Transform)t7[i]).gameObject.GetComponent(typeof(ItemPosInfo))));
+q = (ItemPosInfo)comp[i].gameObject.GetComponent(typeof(ItemPosInfo));
 if (q) {
 q.Delete(shotNo);
 }
@@ -74,7 +70,7 @@ q.Delete(shotNo);
 	public virtual void  spawnDo ( int startShotNo  , bool isFirst  ){
 int[] deepSize = new int[]{5, 5, 5, 3, 3, 3};
 for (int i = 0; i < 18; i++) {
-RndDeepLV = UnityEngine.Random.Range(0, deepSize[((int)Math.Floor((Decimal)(i / 3)))]);
+RndDeepLV = UnityEngine.Random.Range(0, deepSize[i / 3]);
 Make(i);
 }
 
@@ -153,7 +149,7 @@ tmp = (Transform)(UnityEngine.Object.Instantiate(Easy_Tile_G, new Vector3(player
 }
 
 tmp.transform.parent = transform;
-tmp = (Transform)(UnityEngine.Object.Instantiate(Easy_Food[UnityEngine.Random.Range(0, ((Array)Easy_Food).Length)], new Vector3(playerPosX + 282.4f, 0, 0), Quaternion.identity));
+tmp = (Transform)(UnityEngine.Object.Instantiate(Easy_Food[UnityEngine.Random.Range(0, Easy_Food.Length)], new Vector3(playerPosX + 282.4f, 0, 0), Quaternion.identity));
 tmp.transform.parent = transform;
 }
 
@@ -162,32 +158,29 @@ Component[] comp = perform.gameObject.GetComponentsInChildren(typeof( Transform)
 ItemPosInfo q;
 string item;
 Transform tmpSkyBg;
-int i = 0;
-Component[] t15 = comp;
-for (int t16 = ((Array)t15).Length; i < t16; i++) {
-if (((Transform)t15[i]).gameObject.tag != "Dumble" && ((Transform)t15[i]).gameObject.tag != "Untagged") {
-pos = ((Transform)t15[i]).transform.position;
-q = null;
-q = ((ItemPosInfo)(((Transform)t15[i]).gameObject.GetComponent(typeof(ItemPosInfo))));
+for (int i = 0; i < comp.Length; i++) {
+if (comp[i].gameObject.tag != "Dumble" && comp[i].gameObject.tag != "Untagged") {
+pos = comp[i].transform.position;
+q = (ItemPosInfo)comp[i].gameObject.GetComponent(typeof(ItemPosInfo));
 if (q) {
 posNo = q.myShotNo;
-item = ((Transform)t15[i]).gameObject.name;
+item = comp[i].gameObject.name;
 item = item.Substring(3, 2);
 tmpSkyBg = null;
 if (item == "a1" || item == "a2" || item == "a3" || item == "a4" || item == "a5") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(gndSmall[UnityEngine.Random.Range(0, ((Array)gndSmall).Length)], pos, Quaternion.identity));
+tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(gndSmall[UnityEngine.Random.Range(0, gndSmall.Length)], pos, Quaternion.identity));
 }
  else {
 if (item == "b1" || item == "b2") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(gndSlide[UnityEngine.Random.Range(0, ((Array)gndSlide).Length)], pos, Quaternion.identity));
+tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(gndSlide[UnityEngine.Random.Range(0, gndSlide.Length)], pos, Quaternion.identity));
 }
  else {
 if (item == "c1" || item == "c2") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(skySmall[UnityEngine.Random.Range(0, ((Array)skySmall).Length)], pos, Quaternion.identity));
+tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(skySmall[UnityEngine.Random.Range(0, skySmall.Length)], pos, Quaternion.identity));
 }
  else {
 if (item == "d1" || item == "d2") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(gndBig[UnityEngine.Random.Range(0, ((Array)gndBig).Length)], pos, Quaternion.identity));
+tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(gndBig[UnityEngine.Random.Range(0, gndBig.Length)], pos, Quaternion.identity));
 }
  else {
 if (item == "de") {
@@ -195,7 +188,7 @@ tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(spider, pos, Quaternion.id
 }
  else {
 if (item != "zz") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(skySlide[UnityEngine.Random.Range(0, ((Array)skySlide).Length)], pos, Quaternion.identity));
+tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(skySlide[UnityEngine.Random.Range(0, skySlide.Length)], pos, Quaternion.identity));
 }
 
 }
@@ -209,10 +202,10 @@ tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(skySlide[UnityEngine.Rando
 }
 
 if (item != "zz") {
-q = ((ItemPosInfo)(((Transform)tmpSkyBg).gameObject.GetComponent(typeof(ItemPosInfo))));
+q = (ItemPosInfo)tmpSkyBg.gameObject.GetComponent(typeof(ItemPosInfo));
 q.myShotNo = posNo;
 tmpSkyBg.transform.parent = perform.transform;
-UnityEngine.Object.Destroy(((Transform)t15[i]).gameObject);
+UnityEngine.Object.Destroy(comp[i].gameObject);
 }
 
 }

@@ -4,7 +4,6 @@ using UnityEngine;
 public class Spider : MonoBehaviour {
 public bool HitEnable;
 public float offset;
-public Spider () {}
 	public virtual void  Start (){
 HitEnable = true;
 }

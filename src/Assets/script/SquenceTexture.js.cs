@@ -15,18 +15,18 @@ nTime = 0;
 
 	public virtual void  Update (){
 nTime += Time.deltaTime;
-TextureIndex = ((int)(nTime * framesPerSecond));
-TextureIndex = TextureIndex % ((Array)frames).Length;
-if (TextureIndex == ((Array)frames).Length - 1) {
+TextureIndex = (int)(nTime * framesPerSecond);
+TextureIndex = TextureIndex % frames.Length;
+if (TextureIndex == frames.Length - 1) {
 AniEnd = true;
 }
 
-if (TextureIndex >= ((Array)frames).Length) {
+if (TextureIndex >= frames.Length) {
 nTime = 0;
 TextureIndex = 0;
 }
 
-renderer.material.mainTexture = (Texture)frames[TextureIndex];
+renderer.material.mainTexture = frames[TextureIndex];
 if (AniEnd == true && bOncePlay == true) {
 UnityEngine.Object.Destroy(gameObject);
 }

@@ -31,10 +31,10 @@ spawnTimer -= Time.deltaTime;
 }
 
 if (spawnTimer <= 0 && GameController.instance.nowGameMode == Gmode.play) {
-selectNo = UnityEngine.Random.Range(0, ((Array)msg).Length);
+selectNo = UnityEngine.Random.Range(0, msg.Length);
 showTime = 0.5f;
 MessageTime = true;
-((Transform)msg[selectNo]).renderer.enabled = true;
+msg[selectNo].renderer.enabled = true;
 if (GameSetting.instance.playFX == true) {
 FXSndMgr2.instance.PlayWow();
 }
@@ -48,14 +48,14 @@ showTime -= 2 * Time.deltaTime;
  else {
 TickCnt++;
 showTime = 0.5f;
-if (!((Transform)msg[selectNo]).renderer.enabled) {
-((Transform)msg[selectNo]).renderer.enabled = true;
+if (!msg[selectNo].renderer.enabled) {
+msg[selectNo].renderer.enabled = true;
 }
  else {
-((Transform)msg[selectNo]).renderer.enabled = false;
+msg[selectNo].renderer.enabled = false;
 }
 
-if (!((Transform)msg[selectNo]).renderer.enabled && TickCnt >= 6) {
+if (!msg[selectNo].renderer.enabled && TickCnt >= 6) {
 MessageTime = false;
 TickCnt = 0;
 ResetSpawnTimer();
@@ -68,7 +68,7 @@ ResetSpawnTimer();
 }
 
 	public virtual void  ResetWow (){
-((Transform)msg[selectNo]).renderer.enabled = false;
+msg[selectNo].renderer.enabled = false;
 MessageTime = false;
 ResetSpawnTimer();
 }
