@@ -7,12 +7,12 @@ public class SeedMgr : MonoBehaviour {
 	static public SeedMgr instance;
 	public Transform[] seedOn;	
 	private int seedGlow = 5;
-	private seedGlowFX js;
+	private seedGlowFX glowFX;
 		
 	public virtual void Start ()
 	{
 		instance = FindObjectOfType(typeof(SeedMgr)) as SeedMgr;
-		js = seedOn[seedGlow].gameObject.GetComponent(typeof(seedGlowFX)) as seedGlowFX;
+		glowFX = seedOn[seedGlow].gameObject.GetComponent(typeof(seedGlowFX)) as seedGlowFX;
 	}
 	
 	// pass number of seed
@@ -22,7 +22,7 @@ public class SeedMgr : MonoBehaviour {
 		// glow light-sprites
 		seedOn[seedGlow].transform.position = new Vector3(no*4 + 68.6f, seedOn[seedGlow].transform.position.y, seedOn[seedGlow].transform.position.z);
 		seedOn[seedGlow].gameObject.active = true;
-		js.StartShow();
+		glowFX.StartShow();
 		
 	}
 	

@@ -17,13 +17,13 @@ public class seedEatMgr : MonoBehaviour {
 			
 	[System.NonSerialized]
 	static public seedEatMgr instance;
-	private seedFXMove js;
+	private seedFXMove starMove;
 	
 	public virtual void Start ()
 	{
 		seedFlyTime = false;
 		instance = FindObjectOfType(typeof(seedEatMgr)) as seedEatMgr;
-		js = starFX.GetComponent(typeof(seedFXMove)) as seedFXMove;
+		starMove = starFX.GetComponent(typeof(seedFXMove)) as seedFXMove;
 	}
 	
 	public virtual void FixedUpdate ()
@@ -59,7 +59,7 @@ public class seedEatMgr : MonoBehaviour {
 	{
 				GameController.instance.seeds = 0;
 				starFX.gameObject.active = true;
-				js.MoveStart();         
+				starMove.MoveStart();         
 	}
 	
 	public virtual void startFlySeed ()

@@ -44,25 +44,25 @@ public class InputMainMenu_keyboard : MonoBehaviour
 			Ray ray = Camera.main.ScreenPointToRay(Input.mousePosition); 
 			if(Physics.Raycast(ray, out hit, 100)) 
 			{
-				bool endSound = false;
+				bool clicked = false;
 				if (hit.collider.gameObject.name == "butt_start")
 				{
 					buttonDownScr = (buttonDown) hit.collider.gameObject.GetComponent(typeof(buttonDown));
 					buttonDownScr.ButtonDown = ButtonStat.OnDown;
 					startOn = true;
-					endSound = true;
+					clicked = true;
 				} else if (hit.collider.gameObject.name == "butt_credit")	
 				{
 					buttonDownScr = (buttonDown) hit.collider.gameObject.GetComponent(typeof(buttonDown));
 					buttonDownScr.ButtonDown = ButtonStat.OnDown;
 					creditOn = true;
-					endSound = true;
+					clicked = true;
 				}	else if (hit.collider.gameObject.name == "butt_howto")
 				{
 					buttonDownScr = (buttonDown) hit.collider.gameObject.GetComponent(typeof(buttonDown));
 					buttonDownScr.ButtonDown = ButtonStat.OnDown;
 					howtoOn = true;
-					endSound = true;
+					clicked = true;
 				}	else if (hit.collider.gameObject.name == "mute")
 				{
 					
@@ -100,30 +100,30 @@ public class InputMainMenu_keyboard : MonoBehaviour
 					titleAniJS.titleAniReset();
 					titleAniJS.titleAniStart();
 					creditAniJS.EndPlay();
-					endSound = true;
+					clicked = true;
 				} else if (hit.collider.gameObject.name == "butt_next_1" || hit.collider.gameObject.name == "butt_prev_2" ) 
 				{
 					float moveX = 322.88f;
 					Vector3 pos = Camera.main.transform.position;
 					pos.x = moveX;
 					Camera.main.transform.position = pos;
-					endSound = true;
+					clicked = true;
 				} else if (hit.collider.gameObject.name == "butt_next_2") 
 				{
 					float moveX = 427.92f;
 					Vector3 pos = Camera.main.transform.position;
 					pos.x = moveX;
 					Camera.main.transform.position = pos;
-					endSound = true;
+					clicked = true;
 				} else if (hit.collider.gameObject.name == "butt_prev_1") 
 				{
 					float moveX = 217.85f;
 					Vector3 pos = Camera.main.transform.position;
 					pos.x = moveX;
 					Camera.main.transform.position = pos;	
-					endSound = true;
+					clicked = true;
 				}
-				if (endSound == true && (playSndFX == 1)) muteJS.PlayClickSnd();
+				if (clicked == true && (playSndFX == 1)) muteJS.PlayClickSnd();
 			}
 		}
 		if (creditOn == true) { creditOn = false; StartCoroutine(CreditOn()); }

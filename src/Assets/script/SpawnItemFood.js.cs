@@ -153,11 +153,11 @@ tmp = (Transform)(UnityEngine.Object.Instantiate(Easy_Food[UnityEngine.Random.Ra
 tmp.transform.parent = transform;
 }
 
-	public virtual void  RandomItemChange ( Transform perform  ){
-Component[] comp = perform.gameObject.GetComponentsInChildren(typeof( Transform));
+	public virtual void  RandomItemChange ( Transform chunk  ){
+Component[] comp = chunk.gameObject.GetComponentsInChildren(typeof( Transform));
 ItemPosInfo q;
 string item;
-Transform tmpSkyBg;
+Transform newItem;
 for (int i = 0; i < comp.Length; i++) {
 if (comp[i].gameObject.tag != "Dumble" && comp[i].gameObject.tag != "Untagged") {
 pos = comp[i].transform.position;
@@ -166,29 +166,29 @@ if (q) {
 posNo = q.myShotNo;
 item = comp[i].gameObject.name;
 item = item.Substring(3, 2);
-tmpSkyBg = null;
+newItem = null;
 if (item == "a1" || item == "a2" || item == "a3" || item == "a4" || item == "a5") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(gndSmall[UnityEngine.Random.Range(0, gndSmall.Length)], pos, Quaternion.identity));
+newItem = (Transform)(UnityEngine.Object.Instantiate(gndSmall[UnityEngine.Random.Range(0, gndSmall.Length)], pos, Quaternion.identity));
 }
  else {
 if (item == "b1" || item == "b2") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(gndSlide[UnityEngine.Random.Range(0, gndSlide.Length)], pos, Quaternion.identity));
+newItem = (Transform)(UnityEngine.Object.Instantiate(gndSlide[UnityEngine.Random.Range(0, gndSlide.Length)], pos, Quaternion.identity));
 }
  else {
 if (item == "c1" || item == "c2") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(skySmall[UnityEngine.Random.Range(0, skySmall.Length)], pos, Quaternion.identity));
+newItem = (Transform)(UnityEngine.Object.Instantiate(skySmall[UnityEngine.Random.Range(0, skySmall.Length)], pos, Quaternion.identity));
 }
  else {
 if (item == "d1" || item == "d2") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(gndBig[UnityEngine.Random.Range(0, gndBig.Length)], pos, Quaternion.identity));
+newItem = (Transform)(UnityEngine.Object.Instantiate(gndBig[UnityEngine.Random.Range(0, gndBig.Length)], pos, Quaternion.identity));
 }
  else {
 if (item == "de") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(spider, pos, Quaternion.identity));
+newItem = (Transform)(UnityEngine.Object.Instantiate(spider, pos, Quaternion.identity));
 }
  else {
 if (item != "zz") {
-tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(skySlide[UnityEngine.Random.Range(0, skySlide.Length)], pos, Quaternion.identity));
+newItem = (Transform)(UnityEngine.Object.Instantiate(skySlide[UnityEngine.Random.Range(0, skySlide.Length)], pos, Quaternion.identity));
 }
 
 }
@@ -202,9 +202,9 @@ tmpSkyBg = (Transform)(UnityEngine.Object.Instantiate(skySlide[UnityEngine.Rando
 }
 
 if (item != "zz") {
-q = (ItemPosInfo)tmpSkyBg.gameObject.GetComponent(typeof(ItemPosInfo));
+q = (ItemPosInfo)newItem.gameObject.GetComponent(typeof(ItemPosInfo));
 q.myShotNo = posNo;
-tmpSkyBg.transform.parent = perform.transform;
+newItem.transform.parent = chunk.transform;
 UnityEngine.Object.Destroy(comp[i].gameObject);
 }
 

@@ -4,7 +4,7 @@ public class titleAni : MonoBehaviour
 {
 	public Transform seed;
 	
-	private bool titlePlayIng;
+	private bool titlePlaying;
 	
 	public Transform titleFX;
 	private bool titleFXDone;
@@ -17,7 +17,7 @@ public class titleAni : MonoBehaviour
 	public void titleAniStart ()
 	{
 		animation.Play("Take 001");
-		titlePlayIng = true;
+		titlePlaying = true;
 	}
 	
 	public void titleAniReset ()
@@ -28,11 +28,11 @@ public class titleAni : MonoBehaviour
 	
 	void Update () 
 	{
-		if (titlePlayIng == true)
+		if (titlePlaying == true)
 		{
 			if(!animation.IsPlaying("Take 001"))
 			{
-				titlePlayIng = false;	
+				titlePlaying = false;	
 				seed.renderer.enabled = true;
 				seed.animation.Play("Take 001");
 			}

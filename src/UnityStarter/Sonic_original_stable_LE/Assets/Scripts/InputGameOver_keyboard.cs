@@ -35,23 +35,23 @@ public class InputGameOver_keyboard : MonoBehaviour {
 			if(Physics.Raycast(clickRay, out hit, 100)){
 				
 				
-				bool playSndFXboolean = false;
+				bool clicked = false;
 
 				buttonDown buttonDownJS = null;
 				if(hit.collider.gameObject.name == "goMenu"){
 					goMenuOn = true;
 					buttonDownJS = (buttonDown)hit.collider.gameObject.GetComponent(typeof(buttonDown));
 					buttonDownJS.ButtonDown = ButtonStat.OnDown;
-					playSndFXboolean = true;
+					clicked = true;
 				}
 				else if(hit.collider.gameObject.name == "playAgain"){
 					playAgainOn = true;
 					buttonDownJS = (buttonDown)hit.collider.gameObject.GetComponent(typeof(buttonDown));
 					buttonDownJS.ButtonDown = ButtonStat.OnDown;
-					playSndFXboolean = true;
+					clicked = true;
 				}
 				
-				if(playSndFXboolean == true && playSndFX == 1)	muteJS.PlayClickSnd();
+				if(clicked == true && playSndFX == 1)	muteJS.PlayClickSnd();
 			}
 		}
 		
