@@ -27,7 +27,7 @@ public class BG_cloud : MonoBehaviour {
 		nowLevel = (GLevel) GameController.instance.newLevel;
 		if (nowLevel != oldLevel)
 		{			
-			if ((int)nowLevel < 6)
+			if (nowLevel < GLevel.endLevel)
 			{
 				if (oldLevel == GLevel.dayCloud || oldLevel == GLevel.forest)//青空，
 				{
@@ -40,7 +40,7 @@ public class BG_cloud : MonoBehaviour {
 				
 				if (nowLevel != GLevel.daySea && nowLevel != GLevel.forest)
 				{
-					if ((int)nowLevel < 6)
+					if (nowLevel < GLevel.endLevel)
 					{
 						transform.position = new Vector3(40, transform.position.y, transform.position.z);
 						_clone = Instantiate(cloud1[(int)nowLevel], transform.position, Quaternion.identity) as Transform;

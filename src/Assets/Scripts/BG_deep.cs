@@ -19,7 +19,7 @@ public class BG_deep : MonoBehaviour {
 		nowLevel = (GLevel) GameController.instance.newLevel;
 		if (nowLevel != oldLevel)
 		{
-			if ((int)nowLevel <= 5)
+			if (nowLevel <= GLevel.winter)
 			{
 				if (nowLevel == GLevel.dayCloud)
 				{

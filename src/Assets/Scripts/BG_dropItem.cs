@@ -21,7 +21,7 @@ public class BG_dropItem : MonoBehaviour {
 		nowLevel = (GLevel) GameController.instance.newLevel;
 		if (nowLevel != oldLevel)
 		{
-			if ((int)nowLevel < 6)
+			if (nowLevel < GLevel.endLevel)
 			{			
 				if (oldLevel == GLevel.dayCloud || (oldLevel == GLevel.night && nowLevel == GLevel.lateNight))//青空，
 				{
@@ -32,7 +32,7 @@ public class BG_dropItem : MonoBehaviour {
 				}
 				oldLevel = nowLevel;
 			
-				if ((int)nowLevel >= 0 && (int)nowLevel < 6)
+				if (nowLevel >= GLevel.dayCloud && nowLevel < GLevel.endLevel)
 				{
 					Transform _clone2;//只處理上方VOB
 					_clone2 = Instantiate(FXs[(int)nowLevel], transform.position, Quaternion.identity) as Transform;

@@ -24,7 +24,7 @@ public class BG_mid : MonoBehaviour {
 		nowLevel = (GLevel) GameController.instance.newLevel;
 		if(nowLevel != oldLevel)
 		{
-			if ((int)oldLevel < 5 && nowLevel == GLevel.winter) {
+			if (oldLevel < GLevel.winter && nowLevel == GLevel.winter) {
 				for(int i = 0; i < normalBG.Length; i++)
 				{
 					Xpos = normalBG[i].transform.position.x;
@@ -32,14 +32,14 @@ public class BG_mid : MonoBehaviour {
 					winterBG[i].transform.position = new Vector3(Xpos, winterBG[i].transform.position.y, winterBG[i].transform.position.z);
 					winterBG[i].gameObject.renderer.enabled = true;
 				}
-			} else if (oldLevel == GLevel.winter && (int)nowLevel < 5) {
+			} else if (oldLevel == GLevel.winter && nowLevel < GLevel.winter) {
 				midBG_Reset();
 			}
 			oldLevel = nowLevel;
 		}
 		if(GameController.instance.nowGameMode == Gmode.go || GameController.instance.nowGameMode == Gmode.play)
 		{
-			if ((int)nowLevel >= 5)
+			if (nowLevel >= GLevel.winter)
 			{
 				for(int i = 0; i <winterBG.Length; i++){
 					winterBG[i].transform.position = new Vector3(winterBG[i].transform.position.x - SpeedNormal*Time.deltaTime, winterBG[i].transform.position.y, winterBG[i].transform.position.z);

@@ -30,7 +30,7 @@ public class seedEatMgr : MonoBehaviour {
 	{
 		if (seedFlyTime == true)		
 		{
-			finishPosX = (float) seeds*4 + 68.6f;
+			finishPosX = seeds*seedGapSize + 68.6f;
 			XmoveValue = (finishPosX - 32.4f)/moveFrameCnt;
 			YmoveValue = 31.2f/moveFrameCnt;
 			transform.position += new Vector3(XmoveValue, 0f, 0f);

@@ -31,7 +31,7 @@ if(GameController.instance.nowGameMode == Gmode.play || GameController.instance.
 	nowLevel = (GLevel)GameController.instance.newLevel;
 	
 	if(nowLevel != oldLevel){
-		if((int)nowLevel >= 2 && (int)nowLevel <= 5) SpeedUpTime = true;
+		if(nowLevel >= GLevel.night && nowLevel <= GLevel.winter) SpeedUpTime = true;
 		
 		//길이 라운드 상점에서 where there is way, where there is will 를 구매했을때
 		if(nowLevel == GLevel.endLevel) endLevel.gameObject.SetActiveRecursively(true);
